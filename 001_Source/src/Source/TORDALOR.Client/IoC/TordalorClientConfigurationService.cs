@@ -1,0 +1,9 @@
+namespace TORDALOR.Client.IoC
+{
+    using Configuration;
+
+    public interface TordalorClientConfigurationService
+    {
+        TordalorConfiguration Configuration { get; }
+    }
+}

@@ -1,0 +1,28 @@
+using TORDALOR.Core.Api.Frame.NemID;
+using TORDALOR.Core.Api.Services.Document;
+
+
+namespace TORDALOR.Client.Frame.NemId
+{
+    public class NemIDDocumentFrameBuilder : NemIDFrameBuilder
+    {
+        private NemIDDocumentFlowConfig DocConfig => (NemIDDocumentFlowConfig)Config;
+        public NemIDDocumentFrameBuilder SignerId(string signerId)
+        {
+            DocConfig.SignerIdentities.Add(SignerIdentity.SignerIdentifier(signerId));
+            return this;
+        }
+
+        public NemIDDocumentFrameBuilder SignerPid(string pid)
+        {
+            DocConfig.SignerIdentities.Add(SignerIdentity.NemIdPid(pid));
+            return this;
+        }
+
+        public NemIDDocumentFrameBuilder SignerCpr(string cpr)
+        {
+            DocConfig.Cpr = cpr;
+            return this;
+        }
+    }
+}

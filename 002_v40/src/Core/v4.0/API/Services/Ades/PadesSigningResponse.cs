@@ -1,0 +1,14 @@
+using TORDALOR.Core.Utils;
+
+namespace TORDALOR.Core.Api.Services.Ades
+{
+    [ProtectionPolicy(ProtectionLevel.EncryptedAndSigned)]
+    public class PadesSigningResponse : Body
+    {
+        public byte[] Pades { get; set; }
+
+        public PadesSigningResponse()
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using TORDALOR.Core.Api.Services.Document;
+using TORDALOR.Core.Utils;
+
+
+namespace TORDALOR.Core.Api.Services.Ades 
+{
+    public abstract class Signature : Body
+    {
+
+
+        public byte[] SignatureBytes { get; set; }
+
+        public virtual SignatureType SignatureType { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using TORDALOR.Core.Api.Services.Document;
+using TORDALOR.Core.Utils;
+
+namespace TORDALOR.Core.Api.Services.NemID
+{
+    [Endpoint("CprPid")]
+    public interface CprPidWebservice : Webservice
+    {
+        // ReSharper disable once InconsistentNaming
+        CprPidLookupResponse
+            LookupCpr(
+            CprPidLookupRequest request
+        );
+    }
+}

@@ -1,0 +1,12 @@
+using TORDALOR.Core.Api.Services.Document;
+using TORDALOR.Core.Utils;
+
+namespace TORDALOR.Core.Api.Services.NemID
+{
+    [Endpoint("PidCpr")]
+    public interface PidCprWebservice : Webservice
+    {
+        MatchPidCprResponse Match(MatchPidCprRequest request);
+        CprLookupResponse Lookup(CprLookupRequest request);
+    }
+}

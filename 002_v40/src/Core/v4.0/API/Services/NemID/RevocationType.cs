@@ -1,0 +1,10 @@
+namespace TORDALOR.Core.Api.Services.NemID
+{
+    public enum RevocationType
+    {
+        None,
+        Full,
+        Partial,
+        Ocsp
+    }
+}

@@ -1,0 +1,8 @@
+namespace TORDALOR.Core.Api.Services.Nl3
+{
+    public enum SignedDocumentFormat
+    {
+        XAdES,
+        PAdES
+    }
+}

@@ -1,0 +1,22 @@
+using System.Xml.Serialization;
+using System.Web;
+using System.Xml.Schema;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using TORDALOR.Core.Utils;
+using TORDALOR.Core.Exceptions;
+namespace TORDALOR.Core.OpenIDConnect
+{
+    public enum GrantType
+    {
+        Hybrid = 1,
+        Implicit = 2,
+        Code = 3
+    }
+
+    public enum TokenExpiration
+    {
+        Sliding = 0,
+        Absolute = 1
+    }
+}

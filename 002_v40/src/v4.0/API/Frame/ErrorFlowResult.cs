@@ -1,0 +1,7 @@
+namespace TORDALOR.Core.Api.Frame
+{
+    [ProtectionPolicy(ProtectionLevel.None)]
+    public class ErrorFlowResult : FlowResult
+    {
+    }
+}

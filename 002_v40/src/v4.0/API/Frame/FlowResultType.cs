@@ -1,0 +1,8 @@
+namespace TORDALOR.Core.Api.Frame
+{
+    public enum FlowResultType
+    {
+        Implicit,
+        AuthToken
+    }
+}

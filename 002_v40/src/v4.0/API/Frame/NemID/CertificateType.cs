@@ -1,0 +1,10 @@
+namespace TORDALOR.Core.Api.Frame.NemID
+{
+    public enum CertificateType
+    {
+        Poces,
+        Moces,
+        Voces,
+        Foces
+    }
+}

@@ -1,0 +1,7 @@
+namespace TORDALOR.Core.Api.Frame.NemID
+{
+    [ProtectionPolicy(ProtectionLevel.Signed)]
+    public class KeyFileFlowConfig : OcesFlowConfig
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TORDALOR.Core.Api.Frame.NemID
+{
+    public enum LogonType
+    {
+        Otp,
+        KeyFile,
+        Unknown
+    }
+}

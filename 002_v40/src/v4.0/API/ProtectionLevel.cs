@@ -1,0 +1,9 @@
+namespace TORDALOR.Core.Api
+{
+    public enum ProtectionLevel
+    {
+        None,
+        Signed,
+        EncryptedAndSigned
+    }
+}

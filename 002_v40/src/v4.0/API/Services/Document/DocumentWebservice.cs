@@ -1,0 +1,58 @@
+using Newtonsoft.Json;
+using TORDALOR.Core.Api;
+using TORDALOR.Core.Api.Error;
+using TORDALOR.Core.Api.Frame;
+using TORDALOR.Core.Api.Services;
+using TORDALOR.Core.Api.Services.Ades;
+using TORDALOR.Core.Api.Services.NemID;
+using TORDALOR.Core.Api.Services.Result;
+using TORDALOR.Core.Configuration.Overrides;
+using TORDALOR.Core.Context;
+using TORDALOR.Core.Exceptions;
+using TORDALOR.Core.Json;
+using TORDALOR.Core.Restful.V4;
+using TORDALOR.Core.Services;
+using TORDALOR.Core.Services.Ades.PAdES;
+using TORDALOR.Core.Services.Document;
+using TORDALOR.Core.Services.NemID.PAdES;
+using TORDALOR.Core.Services.NemID.Xml;
+using TORDALOR.Core.Services.Result;
+using TORDALOR.Core.Utils;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Web;
+
+namespace TORDALOR.Core.Api.Services.Document
+{
+    [Endpoint("Document")]
+    public interface DocumentWebservice : Webservice
+    {
+        DocumentCreateResponse Create(DocumentCreateRequest request
+        );
+
+        DocumentDataResponse GetDocument(DocumentRequest request
+        );
+
+        DocumentQueryResponse GetDocumentSummary(DocumentSummaryRequest request
+        );
+
+        DocumentQueryResponse GetByIdentity(IdentityQueryRequest request
+        );
+
+        DocumentQueryResponse GetAll(DocumentAllRequest request
+        );
+
+        DocumentQueryResponse GetPending(DocumentPendingRequest request
+        );
+
+        DocumentQueryResponse GetSigned(DocumentSignedRequest request
+        );
+
+        DocumentDeleteResponse Delete(DocumentRequest request
+        );
+
+        DocumentPadesResponse CreatePdfAdvancedElectronicSignature(DocumentPadesRequest request
+        );
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace TORDALOR.Core.Api.Services.Document
+{
+    public enum SignatureType
+    {
+        NemId,
+        NL3,
+        MitID,
+        MitIDErhverv
+    }
+}

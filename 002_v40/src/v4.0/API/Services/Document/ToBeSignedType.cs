@@ -1,0 +1,10 @@
+namespace TORDALOR.Core.Api.Services.Document
+{
+    public enum ToBeSignedType
+    {
+        Pdf,
+        Text,
+        Xml,
+        Html
+    }
+}
