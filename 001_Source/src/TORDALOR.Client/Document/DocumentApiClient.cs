@@ -33,7 +33,7 @@ namespace TORDALOR.Client.Document
 
         public DocumentCreateBuilder CreateDocumentWithText(byte[] textBytesUtf8)
         {
-            return new DocumentCreateBuilder(tordalorClientConfigurationService).ToBeSigned(new ToBeSigned(textBytesUtf8, ToBeSignedType.PlainText));
+            return new DocumentCreateBuilder(tordalorClientConfigurationService).ToBeSigned(new ToBeSigned(textBytesUtf8, ToBeSignedType.Text));
         }
         public IList<DocumentSummary> GetAll()
         {

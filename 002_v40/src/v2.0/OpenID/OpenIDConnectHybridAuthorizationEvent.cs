@@ -3,8 +3,6 @@ using System.Web;
 using System.Xml.Schema;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using TORDALOR.Core.Utils;
-using TORDALOR.Core.Exceptions;
 namespace TORDALOR.Core.OpenIDConnect
 {
     public enum GrantType

@@ -1,4 +1,3 @@
-using NLog;
 using TORDALOR.Core.Api;
 using TORDALOR.Core.Api.Error;
 using TORDALOR.Core.Api.Frame;

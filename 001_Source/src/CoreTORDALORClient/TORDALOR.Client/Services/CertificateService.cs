@@ -27,7 +27,7 @@ namespace TORDALOR.Client.Services
         /// </summary>
         ///  <param name="certificate">An X509 certificate</param>
         ///  <returns>A CertificateInfo object containing revocation status</returns>
-        public CertificateInfo ValidateCertificate(X509Certificate2 certificate, Language language = Language.EnUS)
+        public CertificateInfo ValidateCertificate(X509Certificate2 certificate, Language language = Language.En)
         {
             var result = CertificateWebserviceStub.Default(tordalorClientConfigurationService).ValidateCertificate(new ValidateCertificateRequest { Certificate = certificate.RawData, Language = language });
             return result.CertificateInfo;
@@ -42,7 +42,7 @@ namespace TORDALOR.Client.Services
         /// <param name="disableExpiryAndCrlVerification">Disable controls for certificate expiry date and if certificate is revoked</param>
         /// <param name="crl">A custom crl used instead of downloading crl</param>
         ///  <returns>An XmlDSigInfo object describing the validated signature</returns>
-        public XmlDSigInfo ValidateXmlDSig(byte[] xmlDSig, Language language = Language.EnUS,
+        public XmlDSigInfo ValidateXmlDSig(byte[] xmlDSig, Language language = Language.En,
             bool disableExpiryAndCrlVerification = false, byte[] crl = null)
         {
             var result = CertificateWebserviceStub.Default(tordalorClientConfigurationService)

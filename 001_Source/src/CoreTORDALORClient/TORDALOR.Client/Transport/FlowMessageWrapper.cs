@@ -4,7 +4,6 @@ using TORDALOR.Core;
 using TORDALOR.Core.Api.Frame;
 using TORDALOR.Core.Context;
 using TORDALOR.Core.ExtensionMethods;
-using TORDALOR.Core.Logging;
 using TORDALOR.Core.Transport;
 using System.Net.Http;
 using System.Reflection;

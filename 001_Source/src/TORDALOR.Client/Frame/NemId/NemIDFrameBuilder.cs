@@ -8,6 +8,11 @@ namespace TORDALOR.Client.Frame.NemId
 {
     public class NemIDFrameBuilder : FrameBuilder
     {
+        public NemIDFrameBuilder()
+            : this(new NemIDFlowConfig { ClientFlow = ClientFlow.NemID })
+        {
+        }
+
         protected NemIDFrameBuilder(FlowConfig config)
             : base(config)
         {

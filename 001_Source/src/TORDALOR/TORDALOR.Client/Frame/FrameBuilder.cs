@@ -32,7 +32,7 @@ namespace TORDALOR.Client.Frame
             ConfigService = configurationService;
             TordalorClientHttpContextService = contextService;
             Config = config;
-            Config.ResultType = FlowResultType.Full;
+            Config.ResultType = FlowResultType.Implicit;
             urls = new Urls(ConfigService);
         }
         

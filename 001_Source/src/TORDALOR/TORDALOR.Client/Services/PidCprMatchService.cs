@@ -2,7 +2,6 @@ using System;
 using TORDALOR.Client.Api.Stubs;
 using TORDALOR.Client.IoC;
 using TORDALOR.Core.Api.Services.NemID;
-using TORDALOR.Core.Api.Services.Person;
 
 namespace TORDALOR.Client.Services
 {

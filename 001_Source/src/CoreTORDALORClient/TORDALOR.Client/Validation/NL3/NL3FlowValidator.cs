@@ -109,7 +109,7 @@ namespace TORDALOR.Client.Validation.NL3
                 catch (BackendException bex)
                 {
                     // Rethrow as ValidationException
-                    throw new ValidationException(bex.Message, Core.Api.Frame.FlowStatus.Error);
+                    throw new ValidationException(bex.Message, Core.Api.Frame.FlowStatus.FlowError);
                 }
             }
 

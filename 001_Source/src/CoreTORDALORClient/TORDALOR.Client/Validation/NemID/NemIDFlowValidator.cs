@@ -123,10 +123,10 @@ namespace TORDALOR.Client.Validation.NemID
         private void VerifyChallenge(NemIDFlowResult result, string expectedChallenge)
         {
             if (string.IsNullOrEmpty(expectedChallenge))
-                throw new ValidationException("Missing challenge for FlowResultType.Implicit. Use Validate(result, challenge).", Core.Api.Frame.FlowStatus.Incorrect);
+                throw new ValidationException("Missing challenge for FlowResultType.Implicit. Use Validate(result, challenge).", Core.Api.Frame.FlowStatus.ValidationError);
 
             if (expectedChallenge != result.TransactionIdentifier)
-                throw new ValidationException("Expected TransactionIdentifier " + expectedChallenge + " did not match received " + result.TransactionIdentifier);
+                throw new ValidationException("Expected TransactionIdentifier " + expectedChallenge + " did not match received " + result.TransactionIdentifier, Core.Api.Frame.FlowStatus.ValidationError);
         }
 
         private T GetResult<T>(string response)
@@ -142,7 +142,7 @@ namespace TORDALOR.Client.Validation.NemID
                 catch (BackendException bex)
                 {
                     // Rethrow as ValidationException
-                    throw new ValidationException(bex.Message, Core.Api.Frame.FlowStatus.Error);
+                    throw new ValidationException(bex.Message, Core.Api.Frame.FlowStatus.FlowError);
                 }
             }
 

@@ -108,7 +108,7 @@ namespace TORDALOR.Client.Validation.NetsBroker
                 catch (BackendException bex)
                 {
                     // Rethrow as ValidationException
-                    throw new ValidationException(bex.Message, Core.Api.Frame.FlowStatus.Error);
+                    throw new ValidationException(bex.Message, Core.Api.Frame.FlowStatus.FlowError);
                 }
             }
 

@@ -10,7 +10,7 @@ namespace TORDALOR.Client.Api.Exceptions
         public string FlowErrorCode { get; set; }
         public FlowStatus Status { get; set; }
 
-        public bool FlowExpired => this.Status == FlowStatus.FatalFailure && FlowErrorCode == "TIMESTAMP_EXPIRED";
+        public bool FlowExpired => this.Status == FlowStatus.FlowError && FlowErrorCode == "TIMESTAMP_EXPIRED";
 
         public ValidationException(string errorMessage, FlowStatus status, string flowErrorCode = null)
             : base(errorMessage)

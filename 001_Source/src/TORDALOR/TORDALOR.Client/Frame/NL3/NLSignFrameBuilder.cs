@@ -2,12 +2,18 @@ using TORDALOR.Client.Setup;
 using TORDALOR.Core.Api.Frame.Nl3;
 using TORDALOR.Core.Api.Services.Document;
 using TORDALOR.Core.Api.Services.Nl3;
+using TORDALOR.Core.Api.Frame;
 
 namespace TORDALOR.Client.Frame.NL3
 {
     public class NL3SignFrameBuilder : FrameBuilder
     {
         private Nl3SignFlowConfig SignFlowConfig => (Nl3SignFlowConfig)Config;
+
+        public NL3SignFrameBuilder()
+            : base(new Nl3SignFlowConfig { ClientFlow = ClientFlow.NL3Signature })
+        {
+        }
 
         public NL3SignFrameBuilder SignPdf(byte[] pdfBytes)
         {

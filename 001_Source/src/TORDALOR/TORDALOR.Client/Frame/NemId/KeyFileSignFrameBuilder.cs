@@ -1,5 +1,6 @@
 using TORDALOR.Core.Api.Frame.NemID;
 using TORDALOR.Core.Api.Services.Document;
+using TORDALOR.Core.Api.Frame;
 
 
 namespace TORDALOR.Client.Frame.NemId
@@ -7,6 +8,11 @@ namespace TORDALOR.Client.Frame.NemId
     public class KeyFileSignFrameBuilder : KeyFileFrameBuilder
     {
         private KeyFileSignFlowConfig SignFlowConfig => (KeyFileSignFlowConfig)Config;
+
+        public KeyFileSignFrameBuilder()
+            : base(new KeyFileSignFlowConfig { ClientFlow = ClientFlow.NemIDKeyFileSignature })
+        {
+        }
 
         public KeyFileSignFrameBuilder SignText(string text)
         {

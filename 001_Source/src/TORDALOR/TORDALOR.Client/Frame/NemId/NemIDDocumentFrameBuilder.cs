@@ -1,5 +1,7 @@
 using TORDALOR.Core.Api.Frame.NemID;
 using TORDALOR.Core.Api.Services.Document;
+using System;
+using TORDALOR.Core.Api.Frame;
 
 
 namespace TORDALOR.Client.Frame.NemId
@@ -7,6 +9,12 @@ namespace TORDALOR.Client.Frame.NemId
     public class NemIDDocumentFrameBuilder : NemIDFrameBuilder
     {
         private NemIDDocumentFlowConfig DocConfig => (NemIDDocumentFlowConfig)Config;
+
+        public NemIDDocumentFrameBuilder(Guid documentId)
+            : base(new NemIDDocumentFlowConfig { ClientFlow = ClientFlow.NemIDSignature, DocumentId = documentId.ToString() })
+        {
+        }
+
         public NemIDDocumentFrameBuilder SignerId(string signerId)
         {
             DocConfig.SignerIdentities.Add(SignerIdentity.SignerIdentifier(signerId));

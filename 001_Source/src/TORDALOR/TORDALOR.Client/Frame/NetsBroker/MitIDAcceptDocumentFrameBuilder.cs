@@ -1,11 +1,19 @@
 using TORDALOR.Core.Api.Frame.NetsBroker;
 using TORDALOR.Core.Api.Services.Document;
+using System;
+using TORDALOR.Core.Api.Frame;
 
 namespace TORDALOR.Client.Frame.NetsBroker
 {
     public class MitIDAcceptDocumentFrameBuilder : MitIDAcceptFrameBuilder
     {
         private MitIDAcceptDocumentFlowConfig DocConfig => (MitIDAcceptDocumentFlowConfig)Config;
+
+        public MitIDAcceptDocumentFrameBuilder(Guid documentId)
+            : base(new MitIDAcceptDocumentFlowConfig { ClientFlow = ClientFlow.MitIDAccept, DocumentId = documentId.ToString() })
+        {
+        }
+
         public MitIDAcceptDocumentFrameBuilder SignerUuid(string uuid)
         {
             DocConfig.SignerIdentities.Add(SignerIdentity.MitIDUUID(uuid));

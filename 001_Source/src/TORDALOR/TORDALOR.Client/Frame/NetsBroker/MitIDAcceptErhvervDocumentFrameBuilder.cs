@@ -1,11 +1,18 @@
 using TORDALOR.Core.Api.Frame.NetsBroker;
 using TORDALOR.Core.Api.Services.Document;
+using System;
+using TORDALOR.Core.Api.Frame;
 
 namespace TORDALOR.Client.Frame.NetsBroker
 {
     public class MitIDErhvervAcceptDocumentFrameBuilder : MitIDAcceptFrameBuilder
     {
         private MitIDAcceptDocumentFlowConfig DocConfig => (MitIDAcceptDocumentFlowConfig)Config;
+
+        public MitIDErhvervAcceptDocumentFrameBuilder(Guid documentId)
+            : base(new MitIDAcceptDocumentFlowConfig { ClientFlow = ClientFlow.MitIDAccept, DocumentId = documentId.ToString() })
+        {
+        }
         
         public MitIDErhvervAcceptDocumentFrameBuilder SignerUuid(string uuid)
         {

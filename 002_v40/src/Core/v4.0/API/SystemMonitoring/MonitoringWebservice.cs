@@ -1,6 +1,5 @@
 using TORDALOR.Core.Api.Services.Document;
 using TORDALOR.Core.Api.Services;
-using TORDALOR.Core.Utils;
 
 namespace TORDALOR.Core.Api.Services.Monitoring
 {

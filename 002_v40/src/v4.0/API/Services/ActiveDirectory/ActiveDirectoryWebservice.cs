@@ -1,5 +1,4 @@
 using TORDALOR.Core.Api.Services.Document;
-using TORDALOR.Core.Exceptions;
 using System.DirectoryServices.Protocols;
 
 namespace TORDALOR.Core.Api.Services.ActiveDirectory

@@ -4,7 +4,6 @@ using TORDALOR.Core.Api.Services.AttributeService;
 using TORDALOR.Core.Api.Services.Document;
 using TORDALOR.Core.Configuration.Overrides;
 using TORDALOR.Core.Api.Services;
-using TORDALOR.Core.Utils;
 
 namespace TORDALOR.Core.Api.Services.AttributeService
 {

@@ -1,7 +1,6 @@
 using System.Web.Services;
 using System.Web.Services.Protocols;
 
-using TORDALOR.Core.Exceptions;
 using TORDALOR.Core.Api.Services;
 
 using TORDALOR.Core.Api.Services.Document;

@@ -1,4 +1,3 @@
-using TORDALOR.Core.Utils;
 
 namespace TORDALOR.Core.Api.Services.Ades
 {

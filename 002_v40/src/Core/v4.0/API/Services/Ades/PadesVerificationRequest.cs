@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using TORDALOR.Core.Services.NemID.PAdES;
 using TORDALOR.Core.Configuration.Overrides;
 using TORDALOR.Core.Json;
 

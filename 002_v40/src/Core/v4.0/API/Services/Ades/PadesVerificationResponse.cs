@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TORDALOR.Core.Utils;
 
 using TORDALOR.Core.Api.Services.Nl3;
 

@@ -1,6 +1,4 @@
 using TORDALOR.Core.Api.Services.Document;
-using TORDALOR.Core.Services.Document;
-using TORDALOR.Core.Utils;
 using TORDALOR.Core.Api.Services;
 namespace TORDALOR.Core.Api.Services.NemID
 {

@@ -1,5 +1,4 @@
 using TORDALOR.Core.Api.Services.Document;
-using TORDALOR.Core.Utils;
 
 namespace TORDALOR.Core.Api.Services.NemID
 {

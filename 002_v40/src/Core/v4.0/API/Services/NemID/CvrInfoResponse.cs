@@ -1,0 +1,8 @@
+namespace TORDALOR.Core.Api.Services.NemID
+{
+    [ProtectionPolicy(ProtectionLevel.EncryptedAndSigned)]
+    public class CvrInfoResponse : Body
+    {
+        public CvrInfo CvrInfo { get; set; }
+    }
+}

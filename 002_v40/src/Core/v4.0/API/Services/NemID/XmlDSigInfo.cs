@@ -1,0 +1,7 @@
+namespace TORDALOR.Core.Api.Services.NemID
+{
+    public class XmlDSigInfo
+    {
+        public XmlDSigStatus Status { get; set; }
+    }
+}

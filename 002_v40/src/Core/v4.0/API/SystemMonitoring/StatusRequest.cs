@@ -1,0 +1,7 @@
+namespace TORDALOR.Core.Api.Services.Monitoring
+{
+    [ProtectionPolicy(ProtectionLevel.Signed)]
+    public class StatusRequest : Body
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace TORDALOR.Core.Api.Services.Monitoring
+{
+    [ProtectionPolicy(ProtectionLevel.Signed)]
+    public class VocesMonitorResponse : Body
+    {
+        public IList<byte[]> VocesExpiringSoon { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TORDALOR.Core.Api.Services.Document
+{
+    [ProtectionPolicy(ProtectionLevel.Signed)]
+    public class DocumentAllRequest : Body
+    {
+    }
+}

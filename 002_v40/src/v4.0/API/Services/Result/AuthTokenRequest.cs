@@ -1,0 +1,8 @@
+namespace TORDALOR.Core.Api.Services.Result
+{
+    [ProtectionPolicy(ProtectionLevel.EncryptedAndSigned)]
+    public class AuthTokenRequest : Body
+    {
+        public string IdentifierAndKey { get; set; }
+    }
+}

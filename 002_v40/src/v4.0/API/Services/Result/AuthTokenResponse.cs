@@ -1,0 +1,8 @@
+namespace TORDALOR.Core.Api.Services.Result
+{
+    [ProtectionPolicy(ProtectionLevel.EncryptedAndSigned)]
+    public class AuthTokenResponse : Body
+    {
+        public string AuthToken { get; set; }
+    }
+}
