@@ -2,6 +2,7 @@
 // POST /api/v2/{endpoint}/{method}: reads the Message, finds the client's certificate by the envelope's ClientIdentifier,
 // unwraps with the project's SecurityHandler, calls the method of the webservice whose [Endpoint] path matches, and
 // answers with the result wrapped for the client. A refused request gets a 4xx with a message.
+// POST /Initialize.aspx: the stand-in frame (see StandInFrame).
 using System;
 using System.IO;
 using System.Linq;
@@ -11,6 +12,7 @@ using System.Runtime.ExceptionServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using System.Web;
 using TORDALOR.Core.Api;
 using TORDALOR.Core.ExtensionMethods;
 using TORDALOR.Core.Json;
@@ -26,10 +28,12 @@ namespace TORDALOR.Stubs.Backend
         public BackendData Data { get; private set; }
         public DocumentStore Documents { get; } = new DocumentStore();
         public AuthTokenStore AuthTokens { get; } = new AuthTokenStore();
+        public StandInFrame Frame { get; private set; }
 
         public BackendHost(BackendData data, string address)
         {
             Data = data;
+            Frame = new StandInFrame(this);
             webservices = new object[]
             {
                 new PersonServices(data), new ActiveDirectoryService(data), new MonitoringServices(data), new SignatureServices(),
@@ -77,7 +81,8 @@ namespace TORDALOR.Stubs.Backend
                 {
                     body = reader.ReadToEnd();
                 }
-                answer = Call(context.Request.Url.AbsolutePath, body);
+                var path = context.Request.Url.AbsolutePath;
+                answer = path.EndsWith("/Initialize.aspx") ? Frame.Answer(HttpUtility.ParseQueryString(body)) : Call(path, body);
             }
             catch (RefusedException refused)
             {
