@@ -1,12 +1,10 @@
-using System;
 using System.Collections.Specialized;
-using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
-using System.Web.Hosting;
 using TORDALOR.Client.Frame;
+using TORDALOR.Example;
 
 namespace TORDALOR.Client.Tests
 {
@@ -30,53 +28,13 @@ namespace TORDALOR.Client.Tests
             }
         }
 
-        public static void PostToHost(string result, string cookie = null)
+        public static void PostToHost(string result, HttpCookie cookie = null)
         {
-            AppDomain.CurrentDomain.SetData(".appVPath", "/");
-            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
-            HttpContext.Current = new HttpContext(new PostRequest("result=" + HttpUtility.UrlEncode(result), cookie));
-        }
-
-        private class PostRequest : SimpleWorkerRequest
-        {
-            private readonly byte[] body;
-            private readonly string cookie;
-
-            public PostRequest(string form, string cookie)
-                : base("/", AppDomain.CurrentDomain.BaseDirectory, "result", "", new StringWriter())
+            // The example's host: a form POST to /result
+            HttpContext.Current = new HttpContext(new PostedResult("result=" + HttpUtility.UrlEncode(result)));
+            if (cookie != null)
             {
-                body = Encoding.UTF8.GetBytes(form);
-                this.cookie = cookie;
-            }
-
-            public override string GetHttpVerbName()
-            {
-                return "POST";
-            }
-
-            public override string GetKnownRequestHeader(int index)
-            {
-                switch (index)
-                {
-                    case HeaderContentType:
-                        return "application/x-www-form-urlencoded";
-                    case HeaderContentLength:
-                        return body.Length.ToString();
-                    case HeaderCookie:
-                        return cookie;
-                    default:
-                        return base.GetKnownRequestHeader(index);
-                }
-            }
-
-            public override byte[] GetPreloadedEntityBody()
-            {
-                return body;
-            }
-
-            public override string MapPath(string virtualPath)
-            {
-                return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, virtualPath.TrimStart('/'));
+                HttpContext.Current.Request.Cookies.Add(cookie);
             }
         }
     }

@@ -79,7 +79,7 @@ namespace TORDALOR.Client.Tests
             Assert.True(cookie.HttpOnly);
 
             // The next request carries the cookie: the frame knows the user without being told
-            Browser.PostToHost("", "tordalor.client.rememberuserid=" + cookie.Value);
+            Browser.PostToHost("", new HttpCookie("tordalor.client.rememberuserid", cookie.Value));
             var next = new NemIDFrameBuilder();
             Assert.Equal(StandIn.BoPid, new NemIDFlowValidator().Validate(Browser.Answer(next, null), next.TransactionIdentifier).AuthenticationInfo.Pid);
         }
