@@ -27,9 +27,10 @@ namespace TORDALOR.Core.Transport
 
         public void Wrap<T>(Envelope<T> envelope) where T : Body
         {
-            var level = LevelOf(envelope.Body.GetType());
+            var bodyType = envelope.Body.GetType();
+            var level = LevelOf(bodyType);
             var json = Mapper.Instance.Serialize(envelope.Body);
-            envelope.BodyType = envelope.Body.GetType().FullName;
+            envelope.BodyType = bodyType.FullName;
             envelope.EncryptedKey = null;
             envelope.Signature = null;
             envelope.Content = json;
@@ -105,10 +106,10 @@ namespace TORDALOR.Core.Transport
             using (var aes = Aes.Create())
             {
                 aes.Key = recipient.GetRSAPrivateKey().Decrypt(encryptedKey, RSAEncryptionPadding.OaepSHA1);
-                aes.IV = ivAndCipher.Take(aes.BlockSize / 8).ToArray();
+                var length = aes.BlockSize / 8;
+                aes.IV = ivAndCipher.Take(length).ToArray();
                 using (var decryptor = aes.CreateDecryptor())
                 {
-                    var length = aes.BlockSize / 8;
                     return decryptor.TransformFinalBlock(ivAndCipher, length, ivAndCipher.Length - length).AsUTF8String();
                 }
             }
