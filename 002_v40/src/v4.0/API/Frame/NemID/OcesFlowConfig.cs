@@ -27,7 +27,7 @@ namespace TORDALOR.Core.Api.Frame.NemID
             get
             {
                 var builder = new StringBuilder();
-                foreach (var property in SignProperties)
+                foreach (var property in SignProperties ?? new List<SignProperty>())
                 {
                     var name = property.Name;
                     var value = property.Value;
