@@ -99,7 +99,7 @@ namespace TORDALOR.Stubs.Backend
 
         private ServiceStatus StatusOf(string subject, int attributeId)
         {
-            var known = data.Persons.Any(person => subject == "PID:" + person.Pid || (person.Cvr != null && subject == "CVR:" + person.Cvr));
+            var known = data.Persons.Any(person => subject == "PID:" + person.Pid || subject == "CPR:DK-" + person.Cpr);
             if (!known)
             {
                 return ServiceStatus.UnknownUser;

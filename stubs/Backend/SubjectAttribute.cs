@@ -1,4 +1,4 @@
-// Part of the plain stand-in for the TORDALOR backend (not the real service): an attribute value of a subject (PID:... or CVR:...).
+// Part of the plain stand-in for the TORDALOR backend (not the real service): an attribute value of a subject (PID:... or CPR:DK-...).
 namespace TORDALOR.Stubs.Backend
 {
     public class SubjectAttribute

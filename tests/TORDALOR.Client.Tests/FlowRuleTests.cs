@@ -28,6 +28,7 @@ namespace TORDALOR.Client.Tests
             var answer = Browser.Answer(builder, StandIn.AnnaPid);
             Assert.Equal(FlowStatus.ValidationError, Assert.Throws<ValidationException>(() => new NemIDFlowValidator().Validate(answer)).Status);
             Assert.Equal(FlowStatus.ValidationError, Assert.Throws<ValidationException>(() => new NemIDFlowValidator().Validate(answer, new NemIDFrameBuilder().TransactionIdentifier)).Status);
+            Assert.Equal(StandIn.AnnaPid, new NemIDFlowValidator().WithChallenge(builder.TransactionIdentifier).Validate(answer).AuthenticationInfo.Pid);
         }
 
         [Fact]

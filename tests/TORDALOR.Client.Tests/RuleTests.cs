@@ -25,6 +25,7 @@ namespace TORDALOR.Client.Tests
         {
             var attributes = new AttributeService();
             Assert.Throws<ArgumentException>(() => attributes.GetAttribute("CPR:0101701234", 1));
+            Assert.Throws<ArgumentException>(() => attributes.GetAttribute("CVR:12345678", 1));
             Assert.Throws<ArgumentException>(() => attributes.GetAttribute(null, 1));
             Assert.Throws<ArgumentException>(() => attributes.GetAttribute("PID:1", 0));
             Assert.Throws<ArgumentNullException>(() => attributes.GetAttributes("PID:1", null));

@@ -65,8 +65,8 @@ namespace TORDALOR.Client.Tests
             Assert.Equal("anna@example.dk", many.Responses[0].AttributeValue);
             Assert.Equal(ServiceStatus.UnknownAttribute, many.Responses[1].Status);
 
-            Assert.Equal(ServiceStatus.StatusOk, service.VerifyAttribute("CVR:12345678", 1, "post@jensen.example.dk").Status);
-            Assert.Equal(ServiceStatus.ValueNotVerified, service.VerifyAttribute("CVR:12345678", 1, "other@example.dk").Status);
+            Assert.Equal(ServiceStatus.StatusOk, service.VerifyAttribute("CPR:DK-" + StandIn.BoCpr, 1, "post@jensen.example.dk").Status);
+            Assert.Equal(ServiceStatus.ValueNotVerified, service.VerifyAttribute("CPR:DK-" + StandIn.BoCpr, 1, "other@example.dk").Status);
 
             Assert.Equal(ServiceStatus.StatusOk, service.PublishAttribute(1, "87654321").Status);
             Assert.Equal(ServiceStatus.StatusOk, service.EndPublishAttribute(1, "87654321").Status);

@@ -99,9 +99,9 @@ namespace TORDALOR.Client.Services
         {
             AssertValidString("subjectSerialNumber", subjectSerialNumber);
 
-            if (!subjectSerialNumber.StartsWith("CVR:") && !subjectSerialNumber.StartsWith("PID:"))
+            if (!subjectSerialNumber.StartsWith("CPR:DK-") && !subjectSerialNumber.StartsWith("PID:"))
             {
-                throw new ArgumentException("Value doesn't start with CVR: or PID:", "subjectSerialNumber");
+                throw new ArgumentException("Value doesn't start with CPR:DK- or PID:", "subjectSerialNumber");
             }
         }
 
@@ -133,7 +133,7 @@ namespace TORDALOR.Client.Services
         {
             AssertValidString("publishToCvr", publishToCvr);
 
-            if (!Regex.IsMatch(publishToCvr, @"\d{8}"))
+            if (!Regex.IsMatch(publishToCvr, @"^\d{8}$"))
             {
                 throw new ArgumentException("CVR not 8 digits", "publishToCvr");
             }

@@ -24,7 +24,7 @@ namespace TORDALOR.Client.Frame.NemId
 
         public override NemIDFrameBuilder EnablePocesToCvr(PocesToCvrConfig config)
         {
-            if (string.IsNullOrEmpty(config.CPR))
+            if (string.IsNullOrEmpty(config?.CPR))
             {
                 throw new System.ArgumentException("CPR is missing");
             }

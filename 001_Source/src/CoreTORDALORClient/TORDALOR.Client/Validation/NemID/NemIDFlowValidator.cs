@@ -111,7 +111,7 @@ namespace TORDALOR.Client.Validation.NemID
 
             if (!IsIdentifierAndKey(response))
             {
-                VerifyChallenge(result, challenge);
+                VerifyChallenge(result, challenge ?? ExpectedChallenge);
             }
 
             UpdateRememberUserId(result);

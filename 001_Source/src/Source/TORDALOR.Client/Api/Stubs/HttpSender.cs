@@ -41,18 +41,22 @@ namespace TORDALOR.Client.Api.Stubs
 
         private static Message Post(Uri uri, Message dataToPost)
         {
-            HttpClient httpClient = new HttpClient();
-            httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            StringContent content = new StringContent(dataToPost.ToJson(), Encoding.UTF8, "application/json");
-            HttpResponseMessage result = httpClient.PostAsync(uri, content).Result;
-            string resultContent = result.Content.ReadAsStringAsync().Result;
-
-            if (!result.IsSuccessStatusCode)
+            using (HttpClient httpClient = new HttpClient())
             {
-                throw new BackendException($"Got error from backend, statuscode: {result.StatusCode}, content: {resultContent}");
+                httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                StringContent content = new StringContent(dataToPost.ToJson(), Encoding.UTF8, "application/json");
+                using (HttpResponseMessage result = httpClient.PostAsync(uri, content).Result)
+                {
+                    string resultContent = result.Content.ReadAsStringAsync().Result;
+
+                    if (!result.IsSuccessStatusCode)
+                    {
+                        throw new BackendException($"Got error from backend, statuscode: {result.StatusCode}, content: {resultContent}");
+                    }
+
+                    return Mapper.Instance.Deserialize<Message>(resultContent);
+                }
             }
-          
-            return Mapper.Instance.Deserialize<Message>(resultContent);
         }
 
         private static Envelope<TI> GetEnvelope<TI>(Message response)
