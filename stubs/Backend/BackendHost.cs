@@ -116,7 +116,7 @@ namespace TORDALOR.Stubs.Backend
             }
             var endpoint = parts[api + 2];
             var service = webservices.SelectMany(implementation => implementation.GetType().GetInterfaces()
-                    .Where(contract => contract.GetTORDALORCustomAttribute<EndpointAttribute>()?.Path == endpoint)
+                    .Where(contract => contract.GetCustomAttribute<EndpointAttribute>()?.Path == endpoint)
                     .Select(contract => new { implementation, contract }))
                 .FirstOrDefault();
             var method = service?.contract.GetMethod(parts[api + 3]);

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -117,7 +118,7 @@ namespace TORDALOR.Core.Transport
 
         private static ProtectionLevel LevelOf(Type bodyType)
         {
-            var policy = bodyType.GetTORDALORCustomAttribute<ProtectionPolicyAttribute>();
+            var policy = bodyType.GetCustomAttribute<ProtectionPolicyAttribute>();
             return policy == null ? ProtectionLevel.EncryptedAndSigned : policy.Level;
         }
 

@@ -3,6 +3,7 @@ namespace TORDALOR.Client.Api.Stubs
     using System;
     using System.IO;
     using System.Net;
+    using System.Reflection;
     using Core.Api;
     using Core.Api.Services.Document;
     using Core.ExtensionMethods;
@@ -24,7 +25,7 @@ namespace TORDALOR.Client.Api.Stubs
             where TO : Body
             where TI : Body
         {
-            Uri endpoint = new Uri(backendUrl + "/api/v2/" + typeof(T).GetTORDALORCustomAttribute<EndpointAttribute>().Path + "/" + method);
+            Uri endpoint = new Uri(backendUrl + "/api/v2/" + typeof(T).GetCustomAttribute<EndpointAttribute>().Path + "/" + method);
 
             TordalorClientLogger.Debug($"Request: Endpoint: {endpoint} Envelope: {Mapper.Instance.Serialize(envelope)}");
 
