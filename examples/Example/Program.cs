@@ -7,6 +7,7 @@ using System.Web;
 using TORDALOR.Client.Api.Exceptions;
 using TORDALOR.Client.Api.Extensions;
 using TORDALOR.Client.Frame.NemId;
+using TORDALOR.Client.NemID;
 using TORDALOR.Client.Validation.NemID;
 
 namespace TORDALOR.Example
@@ -49,7 +50,7 @@ namespace TORDALOR.Example
                 Console.WriteLine("PID: " + info.Pid);
                 Console.WriteLine("CPR: " + info.Cpr);
                 Console.WriteLine("Name: " + info.CommonName);
-                Console.WriteLine("Remember-user-id cookie: " + HttpContext.Current.Response.Cookies["tordalor.client.rememberuserid"]?.Value);
+                Console.WriteLine("Remember-user-id cookie: " + HttpContext.Current.Response.Cookies[Constants.RememberUserIdCookieName]?.Value);
                 Console.WriteLine("PidCprMatch: " + info.PidCprMatch(info.Cpr));
                 return 0;
             }

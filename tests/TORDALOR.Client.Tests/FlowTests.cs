@@ -8,6 +8,7 @@ using TORDALOR.Client.Frame;
 using TORDALOR.Client.Frame.NL3;
 using TORDALOR.Client.Frame.NemId;
 using TORDALOR.Client.Frame.NetsBroker;
+using TORDALOR.Client.NemID;
 using TORDALOR.Client.Services;
 using TORDALOR.Client.Validation.NL3;
 using TORDALOR.Client.Validation.NemID;
@@ -74,12 +75,12 @@ namespace TORDALOR.Client.Tests
             Browser.PostToHost(Browser.Answer(builder, StandIn.BoPid));
             var result = new NemIDFlowValidator().ValidateFromCtx(builder.TransactionIdentifier);
             Assert.Null(result.AuthenticationInfo.Cpr);
-            var cookie = HttpContext.Current.Response.Cookies["tordalor.client.rememberuserid"];
+            var cookie = HttpContext.Current.Response.Cookies[Constants.RememberUserIdCookieName];
             Assert.Equal(result.AuthenticationInfo.RememberUserIdToken, cookie.Value);
             Assert.True(cookie.HttpOnly);
 
             // The next request carries the cookie: the frame knows the user without being told
-            Browser.PostToHost("", new HttpCookie("tordalor.client.rememberuserid", cookie.Value));
+            Browser.PostToHost("", new HttpCookie(Constants.RememberUserIdCookieName, cookie.Value));
             var next = new NemIDFrameBuilder();
             Assert.Equal(StandIn.BoPid, new NemIDFlowValidator().Validate(Browser.Answer(next, null), next.TransactionIdentifier).AuthenticationInfo.Pid);
         }

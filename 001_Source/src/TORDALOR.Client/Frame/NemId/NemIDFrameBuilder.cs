@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using TORDALOR.Client.IoC;
+using TORDALOR.Client.NemID;
 using TORDALOR.Core.Api.Frame;
 using TORDALOR.Core.Api.Frame.NemID;
 
@@ -38,7 +39,7 @@ namespace TORDALOR.Client.Frame.NemId
                 return;
             }
             OcesConfig.RememberUserIdToken = "";
-            var value = TordalorClientHttpContextService.GetCookieValue("tordalor.client.rememberuserid");
+            var value = TordalorClientHttpContextService.GetCookieValue(Constants.RememberUserIdCookieName);
             if (value == null)
             {
                 return;

@@ -5,6 +5,7 @@ using TORDALOR.Client.Api.Exceptions;
 using TORDALOR.Client.Api.Extensions;
 using TORDALOR.Client.Configuration;
 using TORDALOR.Client.IoC;
+using TORDALOR.Client.NemID;
 using TORDALOR.Client.Logging;
 using TORDALOR.Client.Services;
 using TORDALOR.Client.Transport;
@@ -189,7 +190,7 @@ namespace TORDALOR.Client.Validation.NemID
                 if (!string.IsNullOrEmpty(result.AuthenticationInfo?.RememberUserIdToken))
                 {
                     TordalorClientLogger.Debug("RememberUserIdToken found in result, setting cookie.");
-                    this.tordalorClientHttpContextService.SetCookie("tordalor.client.rememberuserid", result.AuthenticationInfo.RememberUserIdToken, "/", DateTime.Now.AddYears(1), true);
+                    this.tordalorClientHttpContextService.SetCookie(Constants.RememberUserIdCookieName, result.AuthenticationInfo.RememberUserIdToken, "/", DateTime.Now.AddYears(1), true);
                 }
             }
             catch (Exception ex)
