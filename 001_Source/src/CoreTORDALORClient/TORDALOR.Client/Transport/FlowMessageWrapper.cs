@@ -8,7 +8,6 @@ using TORDALOR.Core.Transport;
 using System.Net.Http;
 using System.Reflection;
 using TORDALOR.Core.Api;
-using WsseMessage = TORDALOR.Core.Transport.Message;
 
 
 namespace TORDALOR.Client.Transport
@@ -47,7 +46,7 @@ namespace TORDALOR.Client.Transport
             this.sender = sender;
         }
 
-        public WsseMessage Wrap<T>(T config, string clientId, string transactionId) where T : FlowMessage
+        public Message Wrap<T>(T config, string clientId, string transactionId) where T : FlowMessage
         {
             var envelope = new Envelope<T>(config)
             {

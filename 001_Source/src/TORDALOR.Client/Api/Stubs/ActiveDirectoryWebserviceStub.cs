@@ -26,7 +26,7 @@ namespace TORDALOR.Client.Api.Stubs
 
         public UserInfoResponse GetUserInfo(UserInfoRequest request)
         {
-            return client.Invoke<UserInfoRequest, UserInfoResponse, ActiveDirectoryWebservice>(request, "GetUserInfo");;
+            return client.Invoke<UserInfoRequest, UserInfoResponse, ActiveDirectoryWebservice>(request, "GetUserInfo");
         }
     }
 }

@@ -12,7 +12,7 @@ namespace TORDALOR.Client.Frame
     {
         private Urls urls;
 
-        private bool CreatetHandler { get; set; } = true;
+        private bool CreateHandler { get; set; } = true;
 
         public FrameScriptGenerator(TordalorClientConfigurationService tordalorClientConfigurationService)
         {
@@ -22,7 +22,7 @@ namespace TORDALOR.Client.Frame
         public string ScriptId { get; set; }
         public FrameScriptGenerator CreateResultHandler(bool createHandler)
         {
-            CreatetHandler = createHandler;
+            CreateHandler = createHandler;
             return this;
         }
 
@@ -96,7 +96,7 @@ namespace TORDALOR.Client.Frame
             sb.AppendLine("}");
             sb.AppendLine("};");
             sb.AppendLine();
-            if (CreatetHandler)
+            if (CreateHandler)
             { 
                 sb.AppendLine("if (message.command === 'result') {");
                 handler(sb, callbackvalue);

@@ -18,9 +18,9 @@ namespace TORDALOR.Client.Logging
             DebugAction(msg);
         }
 
-        public static void Debug(Guid transactionidentitifer, string msg)
+        public static void Debug(Guid transactionIdentifier, string msg)
         {
-            Debug(string.Format("{0}; {1}", transactionidentitifer, msg));
+            Debug(string.Format("{0}; {1}", transactionIdentifier, msg));
         }
 
         public static void Info(string msg)
@@ -28,14 +28,14 @@ namespace TORDALOR.Client.Logging
             InfoAction(msg);
         }
         
-        public static void Info(string transactionidentitifer, string msg)
+        public static void Info(string transactionIdentifier, string msg)
         {
-            Info(transactionidentitifer + "; " + msg);
+            Info(transactionIdentifier + "; " + msg);
         }
         
-        public static void Info(Guid transactionidentitifer, string msg)
+        public static void Info(Guid transactionIdentifier, string msg)
         {
-            Info(transactionidentitifer.ToString(), msg);
+            Info(transactionIdentifier.ToString(), msg);
         }
     }
 }
