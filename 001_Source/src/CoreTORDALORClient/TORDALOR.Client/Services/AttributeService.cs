@@ -45,7 +45,7 @@ namespace TORDALOR.Client.Services
         {
             AssertValidSubjectSerialNumber(subjectSerialNumber);
             AssertValidAttributeIds(attributeIds);
-            var requests = attributeIds.Select<int, QueryRequest>(attributeId => new QueryRequest(subjectSerialNumber, attributeId)).ToList();
+            var requests = attributeIds.Select(attributeId => new QueryRequest(subjectSerialNumber, attributeId)).ToList();
             return GetStub().GetAttributes(new QueryRequests(requests));
         }
 

@@ -1,6 +1,7 @@
 namespace TORDALOR.Client.Api.Exceptions
 {
     using System;
+    using Core.Api.FlowError;
     using Core.Api.Frame;
 
     public class ValidationException : Exception
@@ -10,7 +11,7 @@ namespace TORDALOR.Client.Api.Exceptions
         public string FlowErrorCode { get; set; }
         public FlowStatus Status { get; set; }
 
-        public bool FlowExpired => this.Status == FlowStatus.FlowError && FlowErrorCode == "TIMESTAMP_EXPIRED";
+        public bool FlowExpired => this.Status == FlowStatus.FlowError && FlowErrorCode == FlowErrorCodes.TimestampExpired;
 
         public ValidationException(string errorMessage, FlowStatus status, string flowErrorCode = null)
             : base(errorMessage)

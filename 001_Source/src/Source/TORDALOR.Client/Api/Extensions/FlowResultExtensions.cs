@@ -14,8 +14,7 @@ namespace TORDALOR.Client.Api.Extensions
         public static bool PidCprMatch(this AuthenticationInfo authenticationInfo, string cpr)
         {
             var pidCprMatchService = new PidCprMatchService();
-            var matchResult = pidCprMatchService.MatchPidAndCpr(authenticationInfo.Pid, cpr);
-            return matchResult;
+            return pidCprMatchService.MatchPidAndCpr(authenticationInfo.Pid, cpr);
         }
 
         public static void ThrowIfNotOk(this FlowResult result)
