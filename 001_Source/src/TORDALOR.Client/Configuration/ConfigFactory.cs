@@ -11,7 +11,7 @@ namespace TORDALOR.Client.Configuration
 {
     public sealed class ConfigFactory
     {
-        internal const string SesionKey = "SGSPSClientSessionConfigLoader";
+        internal const string SessionKey = "SGSPSClientSessionConfigLoader";
 
         static TordalorConfiguration staticConfig;
 
@@ -33,7 +33,7 @@ namespace TORDALOR.Client.Configuration
             {
                 try
                 {
-                    return HttpContext.Current.Session[SesionKey] as TordalorConfiguration;
+                    return HttpContext.Current.Session[SessionKey] as TordalorConfiguration;
                 }
                 catch (Exception)
                 {

@@ -12,7 +12,7 @@ namespace TORDALOR.Client.Configuration
     {
         public static void SetInSession(TordalorConfiguration configuration)
         {
-          HttpContext.Current.Session[ConfigFactory.SesionKey] = configuration;
+          HttpContext.Current.Session[ConfigFactory.SessionKey] = configuration;
         }
 
         public static void SetStatic(TordalorConfiguration configuration)

@@ -9,7 +9,7 @@ namespace TORDALOR.Client.Configuration
 {
     public sealed class LocalBackendConfigFactory
     {
-        internal const string SesionKey = "LocalBackendSGSPSClientSessionConfigLoader";
+        internal const string SessionKey = "LocalBackendSGSPSClientSessionConfigLoader";
 
         static TordalorConfiguration staticConfig;
 
@@ -20,7 +20,7 @@ namespace TORDALOR.Client.Configuration
             {
                 try
                 {
-                    return HttpContext.Current.Session[SesionKey] as TordalorConfiguration;
+                    return HttpContext.Current.Session[SessionKey] as TordalorConfiguration;
                 }
                 catch (Exception)
                 {
